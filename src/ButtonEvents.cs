@@ -41,7 +41,7 @@ public class ButtonEvents : MonoBehaviour
 		panelAds.gameObject.SetActive(true);
 		panelAds.transform.localPosition = new Vector3(0, 0, 0);
 		manejadorSonidos.SendMessage("PlayDiezSound");
-		ads.SendMessage("ShowAd");
+		ads.SendMessage("ShowVideo");
 	}
 	
 	public virtual void  CerrarAds()

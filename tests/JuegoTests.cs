@@ -136,6 +136,8 @@ public class JuegoTests
 		Assert.Null(O("BotonShoot"));
 		Assert.Equal("Darts: 0", Texto("TextDardos"));
 		Assert.Equal(lanzados, Sonidos().Count(s => s == "aireSound"));
+		Juega("ButtonEvents Ads");
+		Assert.Equal("Darts: 10", Texto("TextDardos"));
 	}
 
 	[Fact]
@@ -227,6 +229,25 @@ public class JuegoTests
 			Juega("GameBrain2 ActivaFoto");
 		}
 		Assert.Equal(12, vistos.Count);
+	}
+
+	[Fact]
+	public void RewardAdGrantsDartsAndShowsTheVideo()
+	{
+		Ejemplo.Carga("Darts");
+		Assert.True(Advertisement.inicializado);
+		var mostrados = Advertisement.mostrados;
+		Juega("ButtonEvents Ads");
+		Assert.Equal("Darts: 36", Texto("TextDardos"));
+		Assert.Equal(mostrados + 1, Advertisement.mostrados);
+		Assert.Equal("(0.00, 0.00, 0.00)", O("PanelAds").transform.localPosition.ToString());
+		Assert.Equal("diezSound", Sonidos().Last());
+		Assert.Null(O("BotonShoot"));
+		Juega("ButtonEvents CerrarAds");
+		Assert.Null(O("PanelAds"));
+		Assert.NotNull(O("BotonShoot"));
+		Juega("Arma Gana30");
+		Assert.Equal("Darts: 67", Texto("TextDardos"));
 	}
 
 	[Fact]
