@@ -16,6 +16,7 @@ public class SoundManager : MonoBehaviour
 	public AudioClip diezSound;
 	public AudioClip aireSound;
 	public AudioClip zoomSound;
+	public AudioClip musicaIntroSound;
 	
 	public virtual void  PlayAireSound()
 	{
@@ -58,6 +59,16 @@ public class SoundManager : MonoBehaviour
 	public virtual void  PlayFotoSound()
 	{
 		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(fotoSound);
+	}
+	
+	public virtual void  PlayMusicaIntroSound()
+	{
+		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(musicaIntroSound);
+	}
+	
+	public virtual void  Detener()
+	{
+		((AudioSource)GetComponent<AudioSource>()).Stop();
 	}
 	
 	public virtual IEnumerator  Retardo()

@@ -239,6 +239,7 @@ namespace UnityEngine
 	{
 		public List<AudioClip> sonando = new List<AudioClip>();
 		public void PlayOneShot(AudioClip clip) => sonando.Add(clip);
+		public void Stop() => sonando.Clear();
 	}
 
 	// Keeps the force; there is no physics.

@@ -191,6 +191,8 @@ public class JuegoTests
 		Assert.Equal(0, O("Generador").transform.childCount);
 		Assert.Equal(0, O("PadreDardos").transform.childCount);
 		Assert.Null(O("Hand"));
+		Juega("GameBrain2 Reinicia");
+		Assert.Empty(Sonidos());
 	}
 
 	[Fact]
@@ -306,6 +308,8 @@ public class JuegoTests
 		Ejemplo.Carga("Intro");
 		var camara = O("Main Camera").transform;
 		Assert.Same(O("PadreAnimacion").transform, camara.parent);
+		Juega("GameBrain Pasos 1");
+		Assert.Equal(new[] { "musicaIntroSound" }, Sonidos("Sonidos"));
 		Juega("GameBrain Pasos 11");
 		Assert.Same(O("PadreSenoidal").transform, camara.parent);
 		Assert.Equal("(1.50, 1.70, 0.60)", camara.position.ToString());
@@ -318,5 +322,6 @@ public class JuegoTests
 		Assert.Same(O("PadreAnimacion").transform, camara.parent);
 		Assert.Equal("(0.00, 1.00, -10.00)", camara.position.ToString());
 		Assert.NotNull(O("BotonStart"));
+		Assert.Empty(Sonidos("Sonidos"));
 	}
 }
