@@ -140,6 +140,10 @@ public static class Ejemplo
 		brain.padreTiraBotes = Objeto("PadreTiraBotes", null, 0, 2, -3);
 		brain.padreTiraBotes.transform.eulerAngles = new Vector3(0, 45, 0);
 		brain.television = Objeto("Television");
+		var tele = brain.television.AddComponent<Television>();
+		tele.videos = new[] { "Video1", "Video2", "Video3" }.Select(v => Objeto(v, brain.television)).ToArray();
+		foreach (var video in tele.videos)
+			video.SetActive(false);
 		brain.botonStart = Boton("BotonStart");
 		brain.botonStart.gameObject.SetActive(false);
 	}

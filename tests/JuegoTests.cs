@@ -303,6 +303,23 @@ public class JuegoTests
 	}
 
 	[Fact]
+	public void TelevisionShowsTheNextVideoEachSecondWhileOn()
+	{
+		Ejemplo.Carga("Intro");
+		string Visible() => string.Join(" ", new[] { "Video1", "Video2", "Video3" }.Where(v => O(v) != null));
+		Juega("wait 2");
+		Assert.Equal("", Visible());
+		Juega("GameBrain Pasos 10");
+		foreach (var video in new[] { "Video1", "Video2", "Video3", "Video1" })
+		{
+			Juega("wait 1");
+			Assert.Equal(video, Visible());
+		}
+		Juega("GameBrain Reinicia", "wait 2");
+		Assert.Equal("Video1", Visible());
+	}
+
+	[Fact]
 	public void IntroCameraFollowsTheSteps()
 	{
 		Ejemplo.Carga("Intro");
