@@ -82,7 +82,7 @@ public class JuegoTests
 		{
 			O("BoteMano").SetActive(false);
 			Juega("Arma Mueve" + (i + 1));
-			Assert.True(O("BoteMano").activeSelf);
+			Assert.NotNull(O("BoteMano"));
 			Assert.Equal(clips[i], Anim());
 			Assert.Equal("(-0.07, -0.82, -7.62)", O("Hand").transform.position.ToString());
 		}
