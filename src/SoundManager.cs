@@ -20,27 +20,27 @@ public class SoundManager : MonoBehaviour
 	
 	public virtual void  PlayAireSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(aireSound);
+		GetComponent<AudioSource>().PlayOneShot(aireSound);
 	}
 	
 	public virtual void  PlayDiezSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(diezSound);
+		GetComponent<AudioSource>().PlayOneShot(diezSound);
 	}
 	
 	public virtual void  PlayInflaSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(inflaSound);
+		GetComponent<AudioSource>().PlayOneShot(inflaSound);
 	}
 	
 	public virtual void  PlayLanzaSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(lanzaSound);
+		GetComponent<AudioSource>().PlayOneShot(lanzaSound);
 	}
 	
 	public virtual void  PlayPegaSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(pegaSound);
+		GetComponent<AudioSource>().PlayOneShot(pegaSound);
 		// After a miss the camera zooms in after 1 s, then returns to its default after 2 more
 		// seconds; overlapping misses run overlapping coroutines.
 		StartCoroutine(Retardo());
@@ -48,27 +48,27 @@ public class SoundManager : MonoBehaviour
 	
 	public virtual void  PlayBombaSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(bombaSound);
+		GetComponent<AudioSource>().PlayOneShot(bombaSound);
 	}
 	
 	public virtual void  PlayButtonSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(buttonSound);
+		GetComponent<AudioSource>().PlayOneShot(buttonSound);
 	}
 	
 	public virtual void  PlayFotoSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(fotoSound);
+		GetComponent<AudioSource>().PlayOneShot(fotoSound);
 	}
 	
 	public virtual void  PlayMusicaIntroSound()
 	{
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(musicaIntroSound);
+		GetComponent<AudioSource>().PlayOneShot(musicaIntroSound);
 	}
 	
 	public virtual void  Detener()
 	{
-		((AudioSource)GetComponent<AudioSource>()).Stop();
+		GetComponent<AudioSource>().Stop();
 	}
 	
 	public virtual IEnumerator  Retardo()
@@ -76,7 +76,7 @@ public class SoundManager : MonoBehaviour
 		yield return new WaitForSeconds(1);
 		transform.position = new Vector3(0.0f, 3.52f, -4.17f);
 		transform.eulerAngles = new Vector3(27.65f, transform.eulerAngles.y, transform.eulerAngles.z) ;
-		((AudioSource)GetComponent<AudioSource>()).PlayOneShot(zoomSound);	
+		GetComponent<AudioSource>().PlayOneShot(zoomSound);	
 		yield return new WaitForSeconds(2);
 		// These values must match the camera's resting pose in the scene, or each miss leaves it
 		// moved.
